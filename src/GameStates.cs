@@ -1,0 +1,97 @@
+using System.Collections;
+using GameAnalyticsSDK;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class GameStates : MonoBehaviour 
+{
+	public GameObject LevelCompPanel;
+	public GameObject LevelFailPanel;
+
+	/// <summary>
+	/// Static, so the two-step ad rotation carries over between levels.
+	/// </summary>
+	private static int Counter = 0;
+
+	private int counter1 = 0;
+	private int counter2 = 0;
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+
+	public void LevelComplete()
+	{
+		StartCoroutine(Waittocomplete());
+	}
+
+	public void LevelFail()
+	{
+		// counter2 makes the fail actions run once per scene even when many collisions call this.
+		if (counter2 == 0)
+		{
+			GameObject.Find("RCCCanvas").GetComponent<timerscript>().enabled = false;
+			GameManager.LogProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, "World_01", "Stage_01",
+				"Current Level is  " + Application.loadedLevel, 0);
+			LevelFailPanel.SetActive(true);
+			Handheld.Vibrate();
+			Ads();
+		}
+
+		counter2 = 1;
+	}
+
+	IEnumerator Waittocomplete()
+	{
+		GameObject.Find("RCCCanvas").GetComponent<timerscript>().enabled = false;
+		// Scaled time: if the game is paused at time scale 0 the panel never shows.
+		yield return new WaitForSeconds(1f);
+
+
+		LevelCompPanel.SetActive(true);
+		// counter1 lets coins, ads and analytics run only once per scene; the panel may be shown
+		// again.
+		if (counter1 == 0)
+		{
+
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + 100);
+			Ads();
+			GameManager.LogProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Complete, "World_01", "Stage_01",
+				"Current Level is  " + Application.loadedLevel, 0);
+			
+			Handheld.Vibrate();
+			// Level10 never raises the unlocked level; other levels store their build index in opl
+			// only when it is higher.
+			if (Application.loadedLevelName != "Level10")
+			{
+				if (PlayerPrefs.GetInt("opl") < Application.loadedLevel)
+				{
+					PlayerPrefs.SetInt("opl", Application.loadedLevel);
+				}
+			}
+		}
+		counter1 = 1;
+	}
+
+	void Ads()
+	{
+		if (Counter == 0)
+		{
+			GameObject.FindGameObjectWithTag("Calvario").GetComponent<AdsCallingScript>().VungleCall();
+			Counter = Counter + 1;
+		}
+		else if (Counter == 1)
+		{
+			GameObject.FindGameObjectWithTag("Calvario").GetComponent<AdsCallingScript>().UnityCall();
+			// Alternates between two ad calls, one each time a level ends.
+			Counter = 0;
+		}
+	}
+
+}
