@@ -28,7 +28,7 @@ public static class Program
 	{
 		Scenes.Register();
 		Engine.Load(scene);
-		Engine.Frame(0);
+		Engine.Frame(FrameSeconds);
 	}
 
 	public static void Run(string line)
