@@ -66,9 +66,9 @@ public class GameStates : MonoBehaviour
 				"Current Level is  " + Application.loadedLevel, 0);
 			
 			Handheld.Vibrate();
-			// Level10 never raises the unlocked level; other levels store their build index in opl
-			// only when it is higher.
-			if (Application.loadedLevelName != "Level10")
+			// Level12, the last, has no level to unlock (opl 12 would index past the twelve level
+			// buttons); other levels store their build index in opl only when it is higher.
+			if (Application.loadedLevelName != "Level12")
 			{
 				if (PlayerPrefs.GetInt("opl") < Application.loadedLevel)
 				{
