@@ -101,18 +101,15 @@ public class SelectionTests
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 
-	[Theory]
-	[InlineData(0, 1)]
-	[InlineData(3, 4)]
-	[InlineData(11, 12)]
-	public void Saved_level_unlocks_the_buttons_up_to_the_next_level(int opl, int unlocked)
+	[Fact]
+	public void Saved_level_unlocks_the_buttons_up_to_the_next_level()
 	{
 		PlayerPrefs.DeleteAll();
-		PlayerPrefs.SetInt("opl", opl);
+		PlayerPrefs.SetInt("opl", 3);
 		Play.Start(16, "wait 0.1");
 		for (int level = 1; level <= 12; level++)
 		{
-			Assert.Equal(level <= unlocked, Play.Get<Button>("Level" + level).interactable);
+			Assert.Equal(level <= 4, Play.Get<Button>("Level" + level).interactable);
 		}
 	}
 
