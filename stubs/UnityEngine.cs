@@ -261,7 +261,8 @@ namespace UnityEngine
 			Time.deltaTime = seconds * Time.timeScale;
 			clock += Time.deltaTime;
 			Input.NextFrame();
-			for (List<MonoBehaviour> waking = Live().Where(b => !b.awoken).ToList(); waking.Count > 0; waking = Live().Where(b => !b.awoken).ToList())
+			List<MonoBehaviour> waking;
+			while ((waking = Live().Where(b => !b.awoken).ToList()).Count > 0)
 			{
 				foreach (MonoBehaviour behaviour in waking.Where(b => b.gameObject.activeInHierarchy))
 				{
