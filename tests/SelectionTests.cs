@@ -35,7 +35,7 @@ public class SelectionTests
 	[InlineData(1, 100, false)]
 	[InlineData(7, 699, true)]
 	[InlineData(7, 700, false)]
-	public void Vehicle_n_needs_n_minus_one_hundred_coins(int count, int coins, bool locked)
+	public void Vehicle_n_needs_n_minus_one_times_a_hundred_coins(int count, int coins, bool locked)
 	{
 		StartWithCoins(14, coins);
 		Selection.count = count;
