@@ -23,8 +23,8 @@ public class lightScript : MonoBehaviour {
 
 				if (Impact == true) {				
 
-			// At 60 fps each frame removes 60 × 49 × 0.0001 ≈ 0.29.
-			gameObject.GetComponent<Light>().intensity -= 1 / Time.deltaTime * Sqr * 0.0001f;
+			// Each second removes 49 × 0.36 ≈ 17.6, so the flash lasts about 0.4 s at any frame rate.
+			gameObject.GetComponent<Light>().intensity -= Time.deltaTime * Sqr * 0.36f;
 						
 					if(gameObject.GetComponent<Light>().intensity <= 0)
 					{					

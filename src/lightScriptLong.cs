@@ -21,8 +21,8 @@ public class lightScriptLong : MonoBehaviour {
 		
 		if (Impact == true) {				
 			
-			// At 60 fps each frame removes 60 × 25 × 0.00005 = 0.075.
-			gameObject.GetComponent<Light>().intensity -= 1 / Time.deltaTime * Sqr * 0.00005f;
+			// Each second removes 25 × 0.18 = 4.5, so the flash lasts about 1.1 s at any frame rate.
+			gameObject.GetComponent<Light>().intensity -= Time.deltaTime * Sqr * 0.18f;
 			
 			if(gameObject.GetComponent<Light>().intensity <= 0)
 			{					

@@ -199,4 +199,16 @@ public class LevelTests
 		Assert.DoesNotContain(smoke, Engine.objects);
 		Assert.Single(Engine.objects, o => o.name == "Smoke(Clone)");
 	}
+
+	[Fact]
+	public void Flashes_fade_by_time_whatever_the_frame_rate()
+	{
+		StartLevel(1);
+		// 0.3 s at 120 frames a second: both flashes last longer than that at 60.
+		for (int frame = 0; frame < 36; frame++)
+		{
+			Engine.Frame(1f / 120);
+		}
+		Assert.Equal((true, true), (Play.Shown("Flash"), Play.Shown("FlashLong")));
+	}
 }
