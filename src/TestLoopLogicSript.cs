@@ -31,8 +31,8 @@ public class TestLoopLogicSript : MonoBehaviour {
     public void OnTriggerEnter(Collider trig)
     {
         // Disabled destinations raise no triggers, so only the one enabled by ActiveNextGOB can
-        // count here.
-        if(trig.gameObject.tag == "Dest")
+        // count here; the last one stays enabled for the arrow, so it counts only once.
+        if(trig.gameObject.tag == "Dest" && index < Destinations.Length)
         {
             trig.gameObject.transform.GetChild(0).gameObject.SetActive(false);
             GameObject.Find("RCCCanvas").GetComponent<GamePlayButtons>().IncTask();
