@@ -14,8 +14,8 @@ public class GameStates : MonoBehaviour
 	/// </summary>
 	private static int Counter = 0;
 
-	private int counter1 = 0;
-	private int counter2 = 0;
+	private int completeFlag = 0;
+	private int failFlag = 0;
 	void Start () {
 		
 	}
@@ -33,8 +33,8 @@ public class GameStates : MonoBehaviour
 
 	public void LevelFail()
 	{
-		// counter2 makes the fail actions run once per scene even when many collisions call this.
-		if (counter2 == 0)
+		// failFlag makes the fail actions run once per scene even when many collisions call this.
+		if (failFlag == 0)
 		{
 			GameObject.Find("RCCCanvas").GetComponent<timerscript>().enabled = false;
 			GameManager.LogProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, "World_01", "Stage_01",
@@ -44,7 +44,7 @@ public class GameStates : MonoBehaviour
 			Ads();
 		}
 
-		counter2 = 1;
+		failFlag = 1;
 	}
 
 	IEnumerator Waittocomplete()
@@ -55,9 +55,9 @@ public class GameStates : MonoBehaviour
 
 
 		LevelCompPanel.SetActive(true);
-		// counter1 lets coins, ads and analytics run only once per scene; the panel may be shown
+		// completeFlag lets coins, ads and analytics run only once per scene; the panel may be shown
 		// again.
-		if (counter1 == 0)
+		if (completeFlag == 0)
 		{
 
 			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + 100);
@@ -76,7 +76,7 @@ public class GameStates : MonoBehaviour
 				}
 			}
 		}
-		counter1 = 1;
+		completeFlag = 1;
 	}
 
 	void Ads()
