@@ -305,16 +305,16 @@ public class GamePlayButtons : MonoBehaviour
 	{
 		// index 0 means no destination is reached yet, so the car goes back to StartPoint;
 		// otherwise it goes to the last destination reached, index - 1.
-		if (FindObjectOfType<TestLoopLogicSript>().GetComponent<TestLoopLogicSript>().index == 0)
+		if (FindObjectOfType<TestLoopLogicSript>().index == 0)
 		{
 			FindObjectOfType<RCC_CarControllerV3>().transform.position = StartPoint.position;
 			FindObjectOfType<RCC_CarControllerV3>().transform.rotation = StartPoint.rotation;
 		}
 		else
 		{
-			GameObject Tempres = FindObjectOfType<TestLoopLogicSript>().Destinations[FindObjectOfType<TestLoopLogicSript>().index - 1];
-			FindObjectOfType<RCC_CarControllerV3>().transform.position = Tempres.transform.position;
-			FindObjectOfType<RCC_CarControllerV3>().transform.rotation = Tempres.transform.rotation;
+			GameObject lastDestination = FindObjectOfType<TestLoopLogicSript>().Destinations[FindObjectOfType<TestLoopLogicSript>().index - 1];
+			FindObjectOfType<RCC_CarControllerV3>().transform.position = lastDestination.transform.position;
+			FindObjectOfType<RCC_CarControllerV3>().transform.rotation = lastDestination.transform.rotation;
 		}
 	}
 

@@ -29,7 +29,7 @@ public class PlayerScript : MonoBehaviour
 	}
 	IEnumerator OnTriggerEnter(Collider trg)
 	{
-		if ((trg).gameObject.tag == "Dest")
+		if (trg.gameObject.tag == "Dest")
 		{
 			yield return new WaitForSeconds(0.5f);
 			print(trg.gameObject.name);

@@ -99,7 +99,7 @@ public class camsmoothness : MonoBehaviour
 						sp6.SetActive (false);
 						sp7.SetActive (false);
 						sp8.SetActive (false);
-			PlayGame.GetComponent<Button>().interactable=true;
+			PlayGame.interactable=true;
 		
 				} else if (count == 1) {
 						GameManager.Instance.Truck = 2;
@@ -121,9 +121,9 @@ public class camsmoothness : MonoBehaviour
 								sp6.SetActive (false);
 								sp7.SetActive (false);
 								sp8.SetActive (false);
-				PlayGame.GetComponent<Button>().interactable = false;
+				PlayGame.interactable = false;
 						} else {
-				PlayGame.GetComponent<Button>().interactable=true;
+				PlayGame.interactable=true;
 								sp1.SetActive (false);
 								sp2.SetActive (false);
 								sp3.SetActive (false);
@@ -146,7 +146,7 @@ public class camsmoothness : MonoBehaviour
 						d7.SetActive (false);
 						d8.SetActive (false);
 						if (PlayerPrefs.GetInt ("TotalCoins") < 200) {
-				PlayGame.GetComponent<Button>().interactable=false;
+				PlayGame.interactable=false;
 								sp1.SetActive (false);
 								sp2.SetActive (true);
 								sp3.SetActive (false);
@@ -156,7 +156,7 @@ public class camsmoothness : MonoBehaviour
 								sp7.SetActive (false);
 								sp8.SetActive (false);
 						} else {
-				PlayGame.GetComponent<Button>().interactable=true;
+				PlayGame.interactable=true;
 								sp1.SetActive (false);
 								sp2.SetActive (false);
 								sp3.SetActive (false);
@@ -180,7 +180,7 @@ public class camsmoothness : MonoBehaviour
 						d8.SetActive (false);
 						// For example, 299 coins keep dragon 4 locked and 300 unlock it.
 						if (PlayerPrefs.GetInt ("TotalCoins") < 300) {
-				PlayGame.GetComponent<Button>().interactable=false;
+				PlayGame.interactable=false;
 								sp1.SetActive (false);
 								sp2.SetActive (false);
 								sp3.SetActive (true);
@@ -192,7 +192,7 @@ public class camsmoothness : MonoBehaviour
 						} else {
 								
 
-				PlayGame.GetComponent<Button>().interactable = true;
+				PlayGame.interactable = true;
 								sp1.SetActive (false);
 								sp2.SetActive (false);
 								sp3.SetActive (false);
@@ -214,7 +214,7 @@ public class camsmoothness : MonoBehaviour
 						d7.SetActive (false);
 						d8.SetActive (false);
 						if (PlayerPrefs.GetInt ("TotalCoins") < 400) {
-				PlayGame.GetComponent<Button>().interactable=false;
+				PlayGame.interactable=false;
 								sp1.SetActive (false);
 								sp2.SetActive (false);
 								sp3.SetActive (false);
@@ -225,7 +225,7 @@ public class camsmoothness : MonoBehaviour
 								sp8.SetActive (false);
 						} else {
 
-				PlayGame.GetComponent<Button>().interactable = true;
+				PlayGame.interactable = true;
 								sp1.SetActive (false);
 								sp2.SetActive (false);
 								sp3.SetActive (false);
@@ -248,7 +248,7 @@ public class camsmoothness : MonoBehaviour
 						d7.SetActive (false);
 						d8.SetActive (false);
 						if (PlayerPrefs.GetInt ("TotalCoins") < 500) {
-				PlayGame.GetComponent<Button>().interactable=false;
+				PlayGame.interactable=false;
 								sp1.SetActive (false);
 								sp2.SetActive (false);
 								sp3.SetActive (false);
@@ -258,7 +258,7 @@ public class camsmoothness : MonoBehaviour
 								sp7.SetActive (false);
 								sp8.SetActive (false);
 						} else {
-				PlayGame.GetComponent<Button>().interactable=true;
+				PlayGame.interactable=true;
 								sp1.SetActive (false);
 								sp2.SetActive (false);
 								sp3.SetActive (false);
@@ -280,7 +280,7 @@ public class camsmoothness : MonoBehaviour
 						d7.SetActive (true);
 						d8.SetActive (false);
 						if (PlayerPrefs.GetInt ("TotalCoins") < 600) {
-				PlayGame.GetComponent<Button>().interactable=false;
+				PlayGame.interactable=false;
 								sp1.SetActive (false);
 								sp2.SetActive (false);
 								sp3.SetActive (false);
@@ -290,7 +290,7 @@ public class camsmoothness : MonoBehaviour
 								sp7.SetActive (false);
 								sp8.SetActive (false);
 						} else {
-				PlayGame.GetComponent<Button>().interactable=true;
+				PlayGame.interactable=true;
 								sp1.SetActive (false);
 								sp2.SetActive (false);
 								sp3.SetActive (false);
@@ -312,7 +312,7 @@ public class camsmoothness : MonoBehaviour
 						d7.SetActive (false);
 						d8.SetActive (true);
 						if (PlayerPrefs.GetInt ("TotalCoins") < 700) {
-				PlayGame.GetComponent<Button>().interactable=false;
+				PlayGame.interactable=false;
 								sp1.SetActive (false);
 								sp2.SetActive (false);
 								sp3.SetActive (false);
@@ -322,7 +322,7 @@ public class camsmoothness : MonoBehaviour
 								sp7.SetActive (true);
 								sp8.SetActive (false);
 						} else {
-				PlayGame.GetComponent<Button>().interactable=true;
+				PlayGame.interactable=true;
 								sp1.SetActive (false);
 								sp2.SetActive (false);
 								sp3.SetActive (false);
