@@ -23,7 +23,7 @@ namespace UnityEngine
 		/// <summary>
 		/// A prefab here is a bare object, so the copy is one too, active at the root.
 		/// </summary>
-		public static Object Instantiate(GameObject original, Vector3 position, Quaternion rotation)
+		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
 		{
 			GameObject copy = new GameObject(original.name + "(Clone)") { tag = original.tag };
 			copy.transform.position = position;
